@@ -155,8 +155,7 @@ public class GameOverController : MonoBehaviour {
 		this.stageNoSpriteList.Add(this.stageNoSprite7);
 		this.stageNoSpriteList.Add(this.stageNoSprite8);
 		this.stageNoSpriteList.Add(this.stageNoSprite9);
-		// Index 0 holds the leftmost digit, whatever the name suggests; dispStageNo fills these
-		// from the left.
+		// Index 0 holds the ones digit, as the names say; dispStageNo fills these from the right.
 		this.stageNoGameObjectList = new List<GameObject>();
 		this.stageNoGameObjectList.Add(this.stageNo1);
 		this.stageNoGameObjectList.Add(this.stageNo10);
@@ -341,15 +340,13 @@ public class GameOverController : MonoBehaviour {
 			case "Twitter":
 				if(collition2d.gameObject.name == this.touchStartObjectName) {
 					SingletonMonoBehaviour<SoundManager>.Instance.playSE("ButtonClickSE");
-					// stageMaxNo is the stored best read before this run's record, and the
-					// all-difficulty value after a ranking signup, not the stage just reached.
-					SocialConector.PostMessage(SocialConector.ServiceType.Twitter, "スピード脱出 " + this.stageMaxNo.ToString() + "面到達！ http://speed-escape.example/ #スピード脱出");
+					SocialConector.PostMessage(SocialConector.ServiceType.Twitter, "スピード脱出 " + SingletonMonoBehaviour<MainManager>.Instance.stageNo.ToString() + "面到達！ http://speed-escape.example/ #スピード脱出");
 				}
 				break;
 			case "Line":
 				if(collition2d.gameObject.name == this.touchStartObjectName) {
 					SingletonMonoBehaviour<SoundManager>.Instance.playSE("ButtonClickSE");
-					SocialConector.PostMessage(SocialConector.ServiceType.Line, "スピード脱出 " + this.stageMaxNo.ToString() + "面到達！ http://speed-escape.example/ #スピード脱出");
+					SocialConector.PostMessage(SocialConector.ServiceType.Line, "スピード脱出 " + SingletonMonoBehaviour<MainManager>.Instance.stageNo.ToString() + "面到達！ http://speed-escape.example/ #スピード脱出");
 				}
 				break;
 			}
@@ -358,8 +355,8 @@ public class GameOverController : MonoBehaviour {
 	}
 	
 	private void dispStageNo() {
-		// Over eight digits, 99999999 is shown instead. For example, 123 lights slots 0 to 2 as 1,
-		// 2, 3 and hides slots 3 to 7.
+		// Over eight digits, 99999999 is shown instead. For example, 123 lights slots 0 to 2 as 3,
+		// 2, 1 and hides slots 3 to 7.
 		String stageNoString = SingletonMonoBehaviour<MainManager>.Instance.stageNo.ToString();
 		if(stageNoString.Length > 8) {
 			stageNoString = "99999999";
@@ -367,7 +364,7 @@ public class GameOverController : MonoBehaviour {
 		for(int i = 0; i < 8; i++) {
 			if(stageNoString.Length - 1 >= i) {
 				this.stageNoGameObjectList[i].SetActive(true);
-				switch(stageNoString.Substring(i, 1))
+				switch(stageNoString.Substring(stageNoString.Length - 1 - i, 1))
 				{
 				case "0":
 					this.stageNoGameObjectList[i].GetComponent<SpriteRenderer>().sprite = this.stageNoSpriteList[0];

@@ -130,6 +130,8 @@ public class NakamapUnity {
         nakaBridge.CallStatic("NakamapOpenRankingWithRankingId", ranking_id);
     }
     public static void NakamapOpenRankingEntries(string ranking_id, float origin_x, float origin_y, ArrowDirection direction) {
+        // Position and arrow are dropped; only ranking_id reaches the plugin.
+        NakamapOpenRankingEntries(ranking_id);
     }
 
     public static bool NakamapIsReady() {

@@ -656,6 +656,10 @@ public class TitleController : MonoBehaviour {
 
 	
 	
+	//ランキング送信結果コールバック
+	private void NakamapSendRankingCallback(string message){
+	}
+	
 	private void onCompleteRankingSignupHandler(string message){
 		//サインアップが終わったらランキング画面表示
 		if(NakamapUnity.NakamapIsReady()){
