@@ -9,7 +9,7 @@ using UnityEngine;
 using Object = UnityEngine.Object;
 
 public static class Host {
-	private static HashSet<MonoBehaviour> started = new HashSet<MonoBehaviour>();
+	private static HashSet<Behaviour> started = new HashSet<Behaviour>();
 	private static string scene;
 
 	public static void Main() {
@@ -78,7 +78,7 @@ public static class Host {
 	public static void Frame() {
 		Time.deltaTime = 1f / Application.targetFrameRate;
 		foreach (GameObject g in GameObject.all.ToArray()) {
-			foreach (MonoBehaviour b in g.GetComponents<MonoBehaviour>()) {
+			foreach (Behaviour b in g.GetComponents<Behaviour>()) {
 				if (b && b.enabled && g.activeInHierarchy) {
 					if (started.Add(b)) {
 						MonoBehaviour.Call(b, "Start", null);
