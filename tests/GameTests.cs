@@ -24,19 +24,19 @@ public class GameTests : IDisposable {
 		File.Delete(this.prefs);
 	}
 
-	// What the game wrote while the host started it or ran these commands.
-	private string Boot() {
+	// What the game wrote while this ran.
+	private string Output(Action act) {
 		int from = this.output.GetStringBuilder().Length;
-		Host.Boot(this.prefs);
+		act();
 		return this.output.ToString().Substring(from);
 	}
 
+	private string Boot() {
+		return this.Output(() => Host.Boot(this.prefs));
+	}
+
 	private string Run(params string[] commands) {
-		int from = this.output.GetStringBuilder().Length;
-		foreach (string command in commands) {
-			Host.Command(command);
-		}
-		return this.output.ToString().Substring(from);
+		return this.Output(() => Array.ForEach(commands, Host.Command));
 	}
 
 	private void Save(string key, int value) {
@@ -60,6 +60,10 @@ public class GameTests : IDisposable {
 
 	private static string State(string name) {
 		return GameObject.Find(name).GetComponent<Animator>().state;
+	}
+
+	private static string[] Clips() {
+		return GameObject.Find("SoundManager").GetComponents<AudioSource>().Select(s => s.clip.name).ToArray();
 	}
 
 	private static MainManager Main {
@@ -99,8 +103,7 @@ public class GameTests : IDisposable {
 		foreach (string manager in new[] { "MainManager", "SoundManager", "SpriteManager", "TouchManager", "IMobileInterstitialAdController" }) {
 			Assert.True(Active(manager), manager);
 		}
-		string[] clips = GameObject.Find("SoundManager").GetComponents<AudioSource>().Select(s => s.clip.name).ToArray();
-		Assert.Subset(clips.ToHashSet(), new[] { "SE/enter6", "SE/one15", "SE/button23", "SE/a3-073_paw_01", "SE/syutudai" }.ToHashSet());
+		Assert.Subset(Clips().ToHashSet(), new[] { "SE/enter6", "SE/one15", "SE/button23", "SE/a3-073_paw_01", "SE/syutudai" }.ToHashSet());
 
 		this.Run("tap StartButton", "tap TutorialWindow");
 		this.Boot();
@@ -149,12 +152,6 @@ public class GameTests : IDisposable {
 		Assert.Equal("SoundOn", State("VolumeButton"));
 	}
 
-	private string Output(Action act) {
-		int from = this.output.GetStringBuilder().Length;
-		act();
-		return this.output.ToString().Substring(from);
-	}
-
 	[Fact]
 	public void ALevelButtonSetsTheDifficultyAndOpensTheRoomASecondLater() {
 		this.Save("WatchTutorial", 1);
@@ -166,7 +163,7 @@ public class GameTests : IDisposable {
 		Assert.True(Active("easyAnimeButton"));
 		Assert.Contains("sound: stop BGM/tw051", log);
 		Assert.Contains("sound: play once SE/one15", log);
-		Assert.DoesNotContain("BGM/tw051", GameObject.Find("SoundManager").GetComponents<AudioSource>().Select(s => s.clip.name));
+		Assert.DoesNotContain("BGM/tw051", Clips());
 		Assert.DoesNotContain("scene: Room", this.Run("wait 0.9"));
 		Assert.Contains("scene: Room", this.Run("wait 0.2"));
 	}
@@ -328,7 +325,7 @@ public class GameTests : IDisposable {
 		this.Run("wait 0.1");
 		Assert.Equal(0, Main.stageNo);
 		Assert.Equal(1, Main.difficult);
-		Assert.DoesNotContain("BGM/st008", GameObject.Find("SoundManager").GetComponents<AudioSource>().Select(s => s.clip.name));
+		Assert.DoesNotContain("BGM/st008", Clips());
 		this.ReachGameOver("NORMAL", 7);
 		Assert.Contains("scene: Title", this.Run("tap TitleButton"));
 	}
