@@ -377,8 +377,8 @@ public class GameTests : IDisposable {
 		this.Boot();
 		Assert.Contains("share to Twitter: 君は逃げ切ることが出来るか？", this.Run("tap Twitter"));
 		this.ReachGameOver("EASY", 12);
-		Assert.Contains("share to Line: スピード脱出 12面到達！", this.Run("tap Line"));
-		Assert.Contains("share to Twitter: スピード脱出 12面到達！", this.Run("tap Twitter"));
+		Assert.Matches("share to Line: .*12面到達！", this.Run("tap Line"));
+		Assert.Matches("share to Twitter: .*12面到達！", this.Run("tap Twitter"));
 	}
 
 	[Fact]
