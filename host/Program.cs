@@ -32,15 +32,15 @@ public static class Host {
 		com.beltelio.nakamap.sdk.unity.NakamapBridge.signedUp = false;
 		Load("Init");
 		Frame();
-		Frame();
 	}
 
 	public static void Command(string line) {
 		string[] words = line.Trim().Split(' ', 2);
 		switch (words[0]) {
 		case "tap":
-			if (Touch(words[1], TouchPhase.Began)) {
-				Touch(words[1], TouchPhase.Ended);
+			Vector2? spot = Touch(words[1], TouchPhase.Began);
+			if (spot != null) {
+				Touch(spot.Value, TouchPhase.Ended);
 			}
 			break;
 		case "wait":
@@ -59,34 +59,34 @@ public static class Host {
 		}
 	}
 
-	// One frame with a touch in that phase on the active button of that name, then none.
-	public static bool Touch(string name, TouchPhase phase) {
+	// One frame with a touch in that phase on the active button of that name, then none; gives the
+	// touch's screen spot.
+	public static Vector2? Touch(string name, TouchPhase phase) {
 		GameObject button = GameObject.Find(name);
 		if (button == null || button.GetComponent<Collider2D>() == null) {
 			Console.WriteLine("no active button " + name);
-			return false;
+			return null;
 		}
+		Vector2 spot = Camera.main.WorldToScreenPoint(button.transform.position);
+		Touch(spot, phase);
+		return spot;
+	}
+
+	// One frame with a touch in that phase at that screen spot, then none.
+	private static void Touch(Vector2 spot, TouchPhase phase) {
 		Touch touch = new Touch();
 		touch.phase = phase;
-		touch.position = Camera.main.WorldToScreenPoint(button.transform.position);
+		touch.position = spot;
 		Input.touches = new Touch[] { touch };
 		Frame();
 		Input.touches = new Touch[0];
-		return true;
 	}
 
+	// A frame; a scene it loads gets its Start before the next frame, as the engine starts a scene
+	// before it first draws it.
 	public static void Frame() {
 		Time.deltaTime = 1f / Application.targetFrameRate;
-		foreach (GameObject g in GameObject.all.ToArray()) {
-			foreach (Behaviour b in g.GetComponents<Behaviour>()) {
-				if (b && b.enabled && g.activeInHierarchy) {
-					if (started.Add(b)) {
-						MonoBehaviour.Call(b, "Start", null);
-					}
-					MonoBehaviour.Call(b, "Update", null);
-				}
-			}
-		}
+		Behaviours(true);
 		if (Application.levelToLoad != null) {
 			foreach (GameObject g in GameObject.all.ToArray()) {
 				if (g.transform.parent == null && !g.keep) {
@@ -94,6 +94,23 @@ public static class Host {
 				}
 			}
 			Load(Application.levelToLoad);
+			Behaviours(false);
+		}
+	}
+
+	// Start for each active behaviour that has not had it yet, then Update if update is set.
+	private static void Behaviours(bool update) {
+		foreach (GameObject g in GameObject.all.ToArray()) {
+			foreach (Behaviour b in g.GetComponents<Behaviour>()) {
+				if (b && b.enabled && g.activeInHierarchy) {
+					if (started.Add(b)) {
+						MonoBehaviour.Call(b, "Start", null);
+					}
+					if (update) {
+						MonoBehaviour.Call(b, "Update", null);
+					}
+				}
+			}
 		}
 	}
 
@@ -112,8 +129,11 @@ public static class Host {
 			Add<IMobileInterstitialAdController>();
 			break;
 		case "Title":
-			Add<TitleController>("StartButton VolumeButton Lobi Twitter Line Ranking TutorialWindow EASYButton NORMALButton HARDButton BackButton",
-			                     "tutorialWindow levelSelectWindow easyAnimeButton normalAnimeButton hardAnimeButton");
+			TitleController title = Add<TitleController>("StartButton VolumeButton Lobi Twitter Line Ranking TutorialWindow EASYButton NORMALButton HARDButton BackButton",
+			                                             "tutorialWindow levelSelectWindow easyAnimeButton normalAnimeButton hardAnimeButton");
+			foreach (GameObject part in new GameObject[] { title.easyButton, title.normalButton, title.hardButton, title.backButton, title.easyAnimeButton, title.normalAnimeButton, title.hardAnimeButton }) {
+				part.transform.parent = title.levelSelectWindow.transform;
+			}
 			break;
 		case "Room":
 			RoomController room = Add<RoomController>("SelectButtonL SelectButtonR VolumeButton",

@@ -138,6 +138,7 @@ public class GameTests : IDisposable {
 		this.Run("tap BackButton");
 		Assert.False(Active("levelSelectWindow"));
 		Assert.True(Active("bg"));
+		Assert.Contains("no active button HARDButton", this.Run("tap HARDButton"));
 		this.Run("tap StartButton");
 		Assert.False(Active("TutorialWindow"));
 		Assert.True(Active("levelSelectWindow"));
@@ -204,6 +205,7 @@ public class GameTests : IDisposable {
 		string side = RightSide();
 		string log = this.Pick(true);
 		Assert.Contains("sound: play once SE/enter6", log);
+		Assert.DoesNotContain("no active button", log);
 		Assert.Equal(1, Main.stageNo);
 		Assert.Equal("stageNoSprite1", Sprite("stageNo1"));
 		Assert.Equal(new[] { "time3L", "time0S", "time0S" }, new[] { "time1", "timeMS10", "timeMS100" }.Select(Sprite));
@@ -322,12 +324,14 @@ public class GameTests : IDisposable {
 		string log = this.Run("tap ReplayButton");
 		Assert.Contains("sound: stop BGM/st008", log);
 		Assert.Contains("scene: Room", log);
-		this.Run("wait 0.1");
 		Assert.Equal(0, Main.stageNo);
 		Assert.Equal(1, Main.difficult);
 		Assert.DoesNotContain("BGM/st008", Clips());
 		this.ReachGameOver("NORMAL", 7);
-		Assert.Contains("scene: Title", this.Run("tap TitleButton"));
+		log = this.Run("tap TitleButton");
+		Assert.Contains("scene: Title", log);
+		Assert.Contains("sound: play BGM/tw051, looping", log);
+		Assert.Equal("stageNoSprite7", Sprite("bestNORMAL1"));
 	}
 
 	[Fact]
