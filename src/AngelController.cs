@@ -51,11 +51,12 @@ public class AngelController : MonoBehaviour
 	}
 
 	/// <summary>
-	/// Restores positions and transparency first, so calling this again restarts cleanly from the
-	/// same state.
+	/// Stops a run still playing and restores positions and transparency first, so calling this
+	/// again restarts cleanly from the same state.
 	/// </summary>
 	public void startAnimation ()
 	{
+		iTween.Stop (this.gameObject, true);
 		this.angelL.transform.position = this.angelLPos;
 		this.angelR.transform.position = this.angelRPos;
 		this.angelLightL.transform.position = this.angelLightLPos;
@@ -65,11 +66,9 @@ public class AngelController : MonoBehaviour
 		this.angelLightL.renderer.material.color = this.alphaZero;
 		this.angelLightR.renderer.material.color = this.alphaZero;
 
-		// This tween has no target values and acts as a 0.6 s timer for the reset handler. It runs
-		// on angelL, which also gets the rise below.
-		iTween.MoveTo (this.angelL, iTween.Hash ("time", 0.6f, "oncomplete", "onCompleteAngelAnimationHandler", "oncompletetarget", this.gameObject));
-		// Rises 100 world units over 0.6 s, for example y 200 becomes 300.
-		iTween.MoveTo (this.angelL, iTween.Hash ("y", this.angelLPos.y + 100, "time", 0.6f));
+		// Rises 100 world units over 0.6 s, for example y 200 becomes 300. The rise of angelL calls
+		// the reset handler when it ends.
+		iTween.MoveTo (this.angelL, iTween.Hash ("y", this.angelLPos.y + 100, "time", 0.6f, "oncomplete", "onCompleteAngelAnimationHandler", "oncompletetarget", this.gameObject));
 		iTween.MoveTo (this.angelR, iTween.Hash ("y", this.angelRPos.y + 100, "time", 0.6f));
 		iTween.MoveTo (this.angelLightL, iTween.Hash ("y", this.angelLightLPos.y + 100, "time", 0.6f));
 		iTween.MoveTo (this.angelLightR, iTween.Hash ("y", this.angelLightRPos.y + 100, "time", 0.6f));

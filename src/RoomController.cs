@@ -426,7 +426,7 @@ public class RoomController : MonoBehaviour
 		initBatsuScaleRX = tmpScale.x * SingletonMonoBehaviour<MainManager>.Instance.screenZoomScaleWidth;
 		initBatsuScaleRY = tmpScale.y * SingletonMonoBehaviour<MainManager>.Instance.screenZoomScaleWidth;
 		tmpScale.x *= initBatsuScaleRX;
-		tmpScale.y *= initBatsuScaleRX;
+		tmpScale.y *= initBatsuScaleRY;
 		batsuR.transform.localScale = tmpScale;
 
 		// リニアワークのスケール調整
@@ -480,7 +480,7 @@ public class RoomController : MonoBehaviour
 		{
 			if(!stageClearFlag && !pause)
 			{
-				stageTimer -= 0.01f;						// ステージタイマーを0.01減算
+				stageTimer -= timer;						// ステージタイマーを経過時間だけ減算
 				// timeUP calls gameOverInit, which sets pause. That stops this block from firing
 				// timeUP a second time.
 				if(stageTimer <= 0)
@@ -1176,7 +1176,7 @@ public class RoomController : MonoBehaviour
 		{
 			tmpScale = batsuR.transform.localScale;
 			tmpScale.x = initBatsuScaleRX * 10;
-			tmpScale.y = initBatsuScaleRX * 10;
+			tmpScale.y = initBatsuScaleRY * 10;
 			batsuR.transform.localScale = tmpScale;
 			batsuR.SetActive(true);
 

@@ -50,6 +50,15 @@ public class iTween : MonoBehaviour {
 		}
 	}
 
+	public static void Stop(GameObject target, bool includechildren) {
+		Stop(target);
+		if (includechildren) {
+			foreach (Transform child in target.transform) {
+				Stop(child.gameObject, true);
+			}
+		}
+	}
+
 	private static void launch(GameObject target, string kind, Hashtable args) {
 		iTween tween = target.AddComponent<iTween>();
 		tween.kind = kind;

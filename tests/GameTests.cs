@@ -203,6 +203,8 @@ public class GameTests : IDisposable {
 		Assert.Equal("time2L", Sprite("time1"));
 
 		string side = RightSide();
+		GameObject angel = GameObject.Find("angelExit" + side).transform.FindChild("AngelL").gameObject;
+		float startY = angel.transform.position.y;
 		string log = this.Pick(true);
 		Assert.Contains("sound: play once SE/enter6", log);
 		Assert.DoesNotContain("no active button", log);
@@ -210,13 +212,12 @@ public class GameTests : IDisposable {
 		Assert.Equal("stageNoSprite1", Sprite("stageNo1"));
 		Assert.Equal(new[] { "time3L", "time0S", "time0S" }, new[] { "time1", "timeMS10", "timeMS100" }.Select(Sprite));
 		Assert.True(Active("animationExit"));
-		GameObject angel = GameObject.Find("angelExit" + side).transform.FindChild("AngelL").gameObject;
-		float startY = angel.transform.position.y;
 		this.Run("wait 0.3");
 		Assert.True(angel.renderer.material.color.a > 0.9f);
 		Assert.True(angel.transform.position.y > startY);
 		this.Run("wait 0.4");
 		Assert.Equal(0f, angel.renderer.material.color.a);
+		Assert.Equal(startY, angel.transform.position.y);
 		Assert.False(Active("animationExit"));
 		Assert.True(Active("SelectButtonL"));
 	}
@@ -258,7 +259,9 @@ public class GameTests : IDisposable {
 			this.Pick(true);
 			Assert.Equal("time0L", Sprite("time1"));
 			Assert.Equal(limits[step], Sprite("timeMS10"));
-			Assert.DoesNotContain("SE/syutudai", this.Run("wait 1.1"));
+			this.Run("wait 0.5");
+			Assert.DoesNotContain("SE/syutudai", this.Pick(true));
+			this.Run("wait 0.6");
 			Assert.False(Active("speedUPSprite"));
 		}
 	}
@@ -277,9 +280,9 @@ public class GameTests : IDisposable {
 		Assert.Contains("scene: GameOver", this.Run("wait 0.2"));
 
 		this.EnterRoom("HARD");
-		this.Run("wait 1.2");
+		this.Run("wait 0.8");
 		Assert.False(Active("timeUPSprite"));
-		log = this.Run("wait 0.4");
+		log = this.Run("wait 0.2");
 		Assert.True(Active("timeUPSprite"));
 		Assert.Contains("sound: play once SE/a3-073_paw_01", log);
 		Assert.Equal("time0L", Sprite("time1"));
