@@ -53,12 +53,12 @@ public class GameOverController : MonoBehaviour {
 	private string touchStartObjectName = "";
 	private bool touchStartFlag = false;
 	private bool touchEndFlag = false;
-	private int findgerID = -1;
+	private int fingerID = -1;
 	
 	private Vector3 screenSpace;
 	private Vector3 tapPoint;
 	private Vector2 screenPoint;
-	private Collider2D collition2d;
+	private Collider2D collision2d;
 	private RaycastHit2D hitObject;
 	private int layerNo;
 	private int layerMask;
@@ -209,7 +209,7 @@ public class GameOverController : MonoBehaviour {
 				this.touch = Input.GetTouch(0);
 				if (this.touch.phase == TouchPhase.Began) {
 					this.touchNowFlag = true;
-					this.findgerID = this.touch.fingerId;
+					this.fingerID = this.touch.fingerId;
 					this.touchStartFlag = true;
 				}
 				if (this.touch.phase == TouchPhase.Moved) {
@@ -222,13 +222,13 @@ public class GameOverController : MonoBehaviour {
 					this.touchNowFlag = false;
 					this.dragStartFlag = false;
 					this.dragNowFlag = false;
-					this.findgerID = -1;
+					this.fingerID = -1;
 				}
 			} else {
 				this.touchNowFlag = false;
 				this.dragStartFlag = false;
 				this.dragNowFlag = false;
-				this.findgerID = -1;
+				this.fingerID = -1;
 				this.touchStartObjectName = "";
 			}
 			
@@ -261,10 +261,10 @@ public class GameOverController : MonoBehaviour {
 		this.layerNo = LayerMask.NameToLayer("Menu");
 		// Only colliders on the Menu layer can be hit.
 		this.layerMask = 1 << this.layerNo;
-		this.collition2d = Physics2D.OverlapPoint(screenPoint,layerMask);
+		this.collision2d = Physics2D.OverlapPoint(screenPoint,layerMask);
 		
-		if(this.collition2d) {
-			this.touchStartObjectName = collition2d.gameObject.name;
+		if(this.collision2d) {
+			this.touchStartObjectName = collision2d.gameObject.name;
 		}
 	}
 	
@@ -284,13 +284,13 @@ public class GameOverController : MonoBehaviour {
 		//※そのため戻り値も、Collider2Dになります。
 		this.layerNo = LayerMask.NameToLayer("Menu");
 		this.layerMask = 1 << this.layerNo;
-		this.collition2d = Physics2D.OverlapPoint(screenPoint,layerMask);
-		if(this.collition2d) {
-			switch(collition2d.gameObject.name) {
+		this.collision2d = Physics2D.OverlapPoint(screenPoint,layerMask);
+		if(this.collision2d) {
+			switch(collision2d.gameObject.name) {
 			case "ReplayButton":
 				// A button fires only if the touch began and ended on it, so a slide from another
 				// button does nothing.
-				if(collition2d.gameObject.name == this.touchStartObjectName) {
+				if(collision2d.gameObject.name == this.touchStartObjectName) {
 					SingletonMonoBehaviour<SoundManager>.Instance.playSE("ButtonClickSE");
 					// Stops tweens on this object; tweens on bg and the title keep running until
 					// the scene unloads.
@@ -306,7 +306,7 @@ public class GameOverController : MonoBehaviour {
 				break;
 				
 			case "TitleButton":
-				if(collition2d.gameObject.name == this.touchStartObjectName) {
+				if(collision2d.gameObject.name == this.touchStartObjectName) {
 					SingletonMonoBehaviour<SoundManager>.Instance.playSE("ButtonClickSE");
 					iTween.Stop(this.gameObject);
 					this.replayButton.SetActive(false);
@@ -319,7 +319,7 @@ public class GameOverController : MonoBehaviour {
 				}
 				break;
 			case "Ranking":
-				if(collition2d.gameObject.name == this.touchStartObjectName) {
+				if(collision2d.gameObject.name == this.touchStartObjectName) {
 					SingletonMonoBehaviour<SoundManager>.Instance.playSE("ButtonClickSE");
 					if(NakamapUnity.NakamapIsReady()) {
 						NakamapUnity.NakamapOpenRanking();
@@ -332,19 +332,19 @@ public class GameOverController : MonoBehaviour {
 				}
 				break;
 			case "Lobi":
-				if(collition2d.gameObject.name == this.touchStartObjectName) {
+				if(collision2d.gameObject.name == this.touchStartObjectName) {
 					SingletonMonoBehaviour<SoundManager>.Instance.playSE("ButtonClickSE");
 					NakamapUnity.NakamapChatView();
 				}
 				break;
 			case "Twitter":
-				if(collition2d.gameObject.name == this.touchStartObjectName) {
+				if(collision2d.gameObject.name == this.touchStartObjectName) {
 					SingletonMonoBehaviour<SoundManager>.Instance.playSE("ButtonClickSE");
 					SocialConector.PostMessage(SocialConector.ServiceType.Twitter, "スピード脱出 " + SingletonMonoBehaviour<MainManager>.Instance.stageNo.ToString() + "面到達！ http://speed-escape.example/ #スピード脱出");
 				}
 				break;
 			case "Line":
-				if(collition2d.gameObject.name == this.touchStartObjectName) {
+				if(collision2d.gameObject.name == this.touchStartObjectName) {
 					SingletonMonoBehaviour<SoundManager>.Instance.playSE("ButtonClickSE");
 					SocialConector.PostMessage(SocialConector.ServiceType.Line, "スピード脱出 " + SingletonMonoBehaviour<MainManager>.Instance.stageNo.ToString() + "面到達！ http://speed-escape.example/ #スピード脱出");
 				}

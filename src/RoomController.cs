@@ -128,12 +128,12 @@ public class RoomController : MonoBehaviour
 	private bool				touchStartFlag;				// タッチ開始
 	private bool				touchEndFlag;				// タッチ解除
 	private string				touchStartObjectName = string.Empty;	// タッチ開始オブジェクト
-	private int					findgerID = -1;				// 指ID
+	private int					fingerID = -1;				// 指ID
 
 	private Vector3 				screenSpace;			// スクリーンスペース定義用
 	private Vector3 				tapPoint;				// タップポイント
 	private Vector2 				screenPoint;			// スクリーンポイント
-	private Collider2D 				collition2d;			// コリジョン2D
+	private Collider2D 				collision2d;			// コリジョン2D
 	private RaycastHit2D 			hitObject;				// ヒット関係のオブジェクト
 	private int						layerNo;				// レイヤー番号
 	private int						layerMask;				// レイヤーマスク
@@ -185,7 +185,7 @@ public class RoomController : MonoBehaviour
 	private float				initBatsuScaleRX;				//右のばつの初期スケールの値Ｘ
 	private float				initBatsuScaleRY;				//右のばつの初期スケールの値Ｙ
 	
-	private Vector3				animationExitDefautlScale;		//アニメーション用通路のデフォルトスケール
+	private Vector3				animationExitDefaultScale;		//アニメーション用通路のデフォルトスケール
 
 	private bool				speedUpFlag;					//スピードアップ中
 	
@@ -372,7 +372,7 @@ public class RoomController : MonoBehaviour
 		tmpScale.y *= SingletonMonoBehaviour<MainManager>.Instance.screenZoomScaleWidth;
 		// The zoomed default is stored before it is applied. setAnimationExit restores it after
 		// every 5x zoom, and setNextStage uses it as the base for the zoom target.
-		animationExitDefautlScale = tmpScale;
+		animationExitDefaultScale = tmpScale;
 		animationExit.transform.localScale = tmpScale;
 		
 		// 数字[3]のスケール調整
@@ -508,7 +508,7 @@ public class RoomController : MonoBehaviour
 				if(touch.phase == TouchPhase.Began)			// タッチ開始を検知
 				{
 					touchNowFlag = true;					// タッチ中フラグをONにする
-					findgerID = touch.fingerId;				// 指IDを保存
+					fingerID = touch.fingerId;				// 指IDを保存
 					touchStartFlag = true;					// タッチ開始フラグをONにする（処理部はましなるべくタッチ開始5フレ以内に入れること）
 				}
 				if(touch.phase == TouchPhase.Moved)			// タッチ移動を検知
@@ -523,7 +523,7 @@ public class RoomController : MonoBehaviour
 					touchNowFlag = false;					// タッチ中フラグをOFFにする
 					dragStartFlag = false;					// ドラッグ開始フラグをOFF
 					dragNowFlag = false;					// ドラッグ中をOFFにする
-					findgerID = -1;							// 指IDを消去
+					fingerID = -1;							// 指IDを消去
 				}
 			}
 			else
@@ -531,7 +531,7 @@ public class RoomController : MonoBehaviour
 				touchNowFlag = false;						// タッチ中フラグをOFFにする
 				dragStartFlag = false;						// ドラッグ開始フラグをOFF
 				dragNowFlag = false;						// ドラッグ中をOFFにする
-				findgerID = -1;							// 指IDを消去
+				fingerID = -1;							// 指IDを消去
 				touchStartObjectName = string.Empty;		// タッチ開始判定時のオブジェクト
 			}
 			
@@ -565,12 +565,12 @@ public class RoomController : MonoBehaviour
 			// 通路に関するタップ判定
 			layerNo = LayerMask.NameToLayer("Exit");	// 対象となるレイヤー名がNo.いくつなのか調べます
 			layerMask = 1 << layerNo;					// 対象となるレイヤー番号をレイヤーマスクに変換します
-			collition2d = Physics2D.OverlapPoint(screenPoint,layerMask);	// 指のあたりを判定し、オブジェクトがある場合はそのオブジェクトを取得する
+			collision2d = Physics2D.OverlapPoint(screenPoint,layerMask);	// 指のあたりを判定し、オブジェクトがある場合はそのオブジェクトを取得する
 			// The pick depends on the collider's GameObject name, so renaming SelectButtonL or
 			// SelectButtonR in the scene breaks selection.
-			if ( collition2d )							// タップされた場所に何らかのオブジェクトがある場合
+			if ( collision2d )							// タップされた場所に何らかのオブジェクトがある場合
 			{
-				switch(collition2d.gameObject.name)		// ヒットオブジェクトの名前でスイッチをかける
+				switch(collision2d.gameObject.name)		// ヒットオブジェクトの名前でスイッチをかける
 				{
 				case "SelectButtonL":					// オブジェクト左ボタンのアクション
 					// Miss reads this to choose which cross to show, so it has to be set before
@@ -603,11 +603,11 @@ public class RoomController : MonoBehaviour
 		// その他のUIに関するタップ判定
 		layerNo = LayerMask.NameToLayer("Menu");		// 対象となるレイヤー名がNo.いくつなのか調べます
 		layerMask = 1 << layerNo;						// 対象となるレイヤー番号をレイヤーマスクに変換します
-		collition2d = Physics2D.OverlapPoint(screenPoint,layerMask);	// 指のあたりを判定し、オブジェクトがある場合はそのオブジェクトを取得する
-		if ( collition2d )								// タップされた場所に何らかのオブジェクトがある場合
+		collision2d = Physics2D.OverlapPoint(screenPoint,layerMask);	// 指のあたりを判定し、オブジェクトがある場合はそのオブジェクトを取得する
+		if ( collision2d )								// タップされた場所に何らかのオブジェクトがある場合
 		{
 			// Remembered so checkTouchEnd can require the same object at both press and release.
-			touchStartObjectName = collition2d.gameObject.name;
+			touchStartObjectName = collision2d.gameObject.name;
 		}
 		touchWait = false;			// タッチ可能にする
 	}
@@ -624,15 +624,15 @@ public class RoomController : MonoBehaviour
 		// UIに関するタップ判定
 		layerNo = LayerMask.NameToLayer("Menu");		// 対象となるレイヤー名がNo.いくつなのか調べます
 		layerMask = 1 << layerNo;						// 対象となるレイヤー番号をレイヤーマスクに変換します
-		collition2d = Physics2D.OverlapPoint(screenPoint,layerMask);	// 指のあたりを判定し、オブジェクトがある場合はそのオブジェクトを取得する
-		if ( collition2d )							// タップされた場所に何らかのオブジェクトがある場合
+		collision2d = Physics2D.OverlapPoint(screenPoint,layerMask);	// 指のあたりを判定し、オブジェクトがある場合はそのオブジェクトを取得する
+		if ( collision2d )							// タップされた場所に何らかのオブジェクトがある場合
 		{
-			switch(collition2d.gameObject.name)		// ヒットオブジェクトの名前でスイッチをかける
+			switch(collision2d.gameObject.name)		// ヒットオブジェクトの名前でスイッチをかける
 			{
 			case "VolumeButton":					// オブジェクトBGMとSEのvolumeボタンの場合
 				// A press that starts elsewhere and slides onto the button does not toggle. The
 				// same goes for a press that starts on the button and leaves it.
-				if(collition2d.gameObject.name == touchStartObjectName)	// 合致している場合はミュートをトグルさせる
+				if(collision2d.gameObject.name == touchStartObjectName)	// 合致している場合はミュートをトグルさせる
 				{
 					SingletonMonoBehaviour<SoundManager>.Instance.muteToggleVolume();
 					if(SingletonMonoBehaviour<SoundManager>.Instance.mute)
@@ -922,7 +922,7 @@ public class RoomController : MonoBehaviour
 		iTween.MoveTo(animationExit,iTween.Hash("x",scaleX,"time",0.4f,"easetype",iTween.EaseType.easeInSine));
 		// Move, scale and fade all last 0.4 s. Only the scale tween carries the completion
 		// callback that ends the transition.
-		iTween.ScaleTo(animationExit,iTween.Hash("x",animationExitDefautlScale.x * animationSize,"y",animationExitDefautlScale.y * animationSize,"time",0.4f,"easetype",iTween.EaseType.easeInSine,"oncomplete","onZoomAnimationComplete" ,"oncompletetarget",gameObject));
+		iTween.ScaleTo(animationExit,iTween.Hash("x",animationExitDefaultScale.x * animationSize,"y",animationExitDefaultScale.y * animationSize,"time",0.4f,"easetype",iTween.EaseType.easeInSine,"oncomplete","onZoomAnimationComplete" ,"oncompletetarget",gameObject));
 		
 		// This runs before stageNo++ and before any new limit below. The stage that begins now
 		// gets its timer from the old limit, and a speed-up takes effect from the stage after. For
@@ -1081,7 +1081,7 @@ public class RoomController : MonoBehaviour
 		tmpPosition.z = -1f;
 
 		animationExit.transform.position = tmpPosition;
-		animationExit.transform.localScale = animationExitDefautlScale;
+		animationExit.transform.localScale = animationExitDefaultScale;
 
 		animationExitL.GetComponent<SpriteRenderer>().sprite = nextPassageLSprite;	// 左通路スプライトを再描画
 		animationExitR.GetComponent<SpriteRenderer>().sprite = nextPassageRSprite;	// 右通路スプライトを再描画

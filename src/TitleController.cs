@@ -136,12 +136,12 @@ public class TitleController : MonoBehaviour {
 	private Vector3 screenSpace = Vector3.zero;			//スクリーン座標
 	private Vector3 tapPoint = Vector3.zero;			//タッチしているスクリーン座標
 	private Vector2 screenPoint = Vector2.zero;			//タッチしているワールド座標
-	private Collider2D collition2d;				//衝突対象
+	private Collider2D collision2d;				//衝突対象
 	private RaycastHit2D hitObject;				//当たり判定
 	private int layerNo;						//layer番号
 	private int layerMask;						//layerビットマスク
 	private string touchStartObjectName = string.Empty;			//touchを開始したオブジェクト名
-	private int findgerID = -1;					//指id
+	private int fingerID = -1;					//指id
 	private float timer = 0;				//コールバック間隔用
 	private float waitTime = 0.01f;				//間隔
 	
@@ -298,7 +298,7 @@ public class TitleController : MonoBehaviour {
 				
 				if(touch.phase == TouchPhase.Began){
 					touchNowFlag = true;
-					findgerID = touch.fingerId;
+					fingerID = touch.fingerId;
 					touchStartFlag = true;
 				}
 				if(touch.phase == TouchPhase.Moved){
@@ -311,7 +311,7 @@ public class TitleController : MonoBehaviour {
 					touchNowFlag = false;
 					dragStartFlag = false;
 					dragNowFlag = false;
-					findgerID = -1;
+					fingerID = -1;
 				}
 			}else{
 				// With no finger down all touch state is reset, including the start object name,
@@ -319,7 +319,7 @@ public class TitleController : MonoBehaviour {
 				touchNowFlag = false;
 				dragStartFlag = false;
 				dragNowFlag = false;
-				findgerID = -1;
+				fingerID = -1;
 				touchStartObjectName = string.Empty;
 			}
 		
@@ -355,11 +355,11 @@ public class TitleController : MonoBehaviour {
 		layerNo = LayerMask.NameToLayer("Menu");
 		layerMask = 1 << layerNo;
 		//CheckPoint
-		collition2d = Physics2D.OverlapPoint(screenPoint,layerMask);
+		collision2d = Physics2D.OverlapPoint(screenPoint,layerMask);
 		
-		if (collition2d){
+		if (collision2d){
 			//check対象オブジェクトがあった場合の処理
-			touchStartObjectName = collition2d.gameObject.name;
+			touchStartObjectName = collision2d.gameObject.name;
 			
 		}
 		
@@ -382,20 +382,20 @@ public class TitleController : MonoBehaviour {
 		layerNo = LayerMask.NameToLayer("Menu");
 		layerMask = 1 << layerNo;
 		//CheckPoint
-		collition2d = Physics2D.OverlapPoint(screenPoint,layerMask);
+		collision2d = Physics2D.OverlapPoint(screenPoint,layerMask);
 		
-		if (collition2d){
+		if (collision2d){
 			//check対象オブジェクトがあった場合の処理
 			
 			//titleWindowの場合の動き
 			if (titleWindow){
-				switch (collition2d.gameObject.name) {
+				switch (collision2d.gameObject.name) {
 				case "StartButton":
 					// A button fires only when the finger went down and came up on the same
 					// object; touchStartObjectName is set by checkTouchStart and cleared whenever
 					// no finger is down, so dragging off a button or releasing on a different one
 					// does nothing.
-					if (collition2d.gameObject.name == touchStartObjectName){
+					if (collision2d.gameObject.name == touchStartObjectName){
 							//まずチュートリアルを見たフラグを確認して、見ていなければチュートリアルへ
 							watchTutorial = PlayerPrefs.GetInt("WatchTutorial");
 							// A player who has never closed the tutorial has WatchTutorial 0, the
@@ -413,7 +413,7 @@ public class TitleController : MonoBehaviour {
 					}
 					break;
 				case "VolumeButton":
-					if (collition2d.gameObject.name == touchStartObjectName){
+					if (collision2d.gameObject.name == touchStartObjectName){
 						SingletonMonoBehaviour<SoundManager>.Instance.muteToggleVolume();
 						if (SingletonMonoBehaviour<SoundManager>.Instance.mute == true){
 							volumeButton.GetComponent<Animator> ().Play("SoundOff");
@@ -429,7 +429,7 @@ public class TitleController : MonoBehaviour {
 					}
 					break;
 				case "Lobi":
-					if (collition2d.gameObject.name == touchStartObjectName){
+					if (collision2d.gameObject.name == touchStartObjectName){
 						//SE再生
 						SingletonMonoBehaviour<SoundManager>.Instance.playSE("ButtonClickSE");
 
@@ -438,7 +438,7 @@ public class TitleController : MonoBehaviour {
 					}
 					break;
 				case "Twitter":
-					if (collition2d.gameObject.name == touchStartObjectName){
+					if (collision2d.gameObject.name == touchStartObjectName){
 						//SE再生
 						SingletonMonoBehaviour<SoundManager>.Instance.playSE("ButtonClickSE");
 
@@ -447,7 +447,7 @@ public class TitleController : MonoBehaviour {
 					}
 					break;
 				case "Line":
-					if (collition2d.gameObject.name == touchStartObjectName){
+					if (collision2d.gameObject.name == touchStartObjectName){
 						//SE再生
 						SingletonMonoBehaviour<SoundManager>.Instance.playSE("ButtonClickSE");
 
@@ -456,7 +456,7 @@ public class TitleController : MonoBehaviour {
 					}
 					break;
 				case "Ranking":
-					if (collition2d.gameObject.name == touchStartObjectName){
+					if (collision2d.gameObject.name == touchStartObjectName){
 						SingletonMonoBehaviour<SoundManager>.Instance.playSE("ButtonClickSE");
 						//nakamapが準備出来ているかどうかチェック
 						if(NakamapUnity.NakamapIsReady()){
@@ -471,9 +471,9 @@ public class TitleController : MonoBehaviour {
 					break;
 				}
 			}else if (tutorialWindow.activeSelf){
-				switch (collition2d.gameObject.name) {
+				switch (collision2d.gameObject.name) {
 				case "TutorialWindow":
-					if (collition2d.gameObject.name == touchStartObjectName){
+					if (collision2d.gameObject.name == touchStartObjectName){
 						//チェックだけ付ける
 						PlayerPrefs.SetInt("WatchTutorial",1);
 						PlayerPrefs.Save();
@@ -489,10 +489,10 @@ public class TitleController : MonoBehaviour {
 					break;
 				}
 			}else {
-				switch (collition2d.gameObject.name) {
+				switch (collision2d.gameObject.name) {
 
 				case "EASYButton":
-					if (collition2d.gameObject.name == touchStartObjectName){
+					if (collision2d.gameObject.name == touchStartObjectName){
 						//アニメーション
 						levelSelectButtonOFF();
 
@@ -505,7 +505,7 @@ public class TitleController : MonoBehaviour {
 					}
 					break;
 				case "NORMALButton":
-					if (collition2d.gameObject.name == touchStartObjectName){
+					if (collision2d.gameObject.name == touchStartObjectName){
 						//アニメーション
 						levelSelectButtonOFF();
 						normalAnimeButton.GetComponent<Animator> ().Play("LevelSelectAnime");
@@ -515,7 +515,7 @@ public class TitleController : MonoBehaviour {
 					
 					break;
 				case "HARDButton":
-					if (collition2d.gameObject.name == touchStartObjectName){
+					if (collision2d.gameObject.name == touchStartObjectName){
 						//アニメーション
 						levelSelectButtonOFF();
 						hardAnimeButton.GetComponent<Animator> ().Play("LevelSelectAnime");
@@ -525,7 +525,7 @@ public class TitleController : MonoBehaviour {
 					
 					break;
 				case "BackButton":
-					if (collition2d.gameObject.name == touchStartObjectName){
+					if (collision2d.gameObject.name == touchStartObjectName){
 					   //MAIN画面
 						SingletonMonoBehaviour<SoundManager>.Instance.playSE("ButtonClickSE");
 

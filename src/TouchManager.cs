@@ -21,7 +21,7 @@ public class TouchManager : SingletonMonoBehaviour<TouchManager> {
 	private string touchStartObjectName = "";
 	private bool touchStartFlag = false;
 	private bool touchEndFlag = false;
-	private int findgerID = -1;
+	private int fingerID = -1;
 	
 	void Awake () {
 		this.CheckInstance();
@@ -44,7 +44,7 @@ public class TouchManager : SingletonMonoBehaviour<TouchManager> {
 			this.touch = Input.GetTouch(0);
 			if (this.touch.phase == TouchPhase.Began) {
 				this.touchNowFlag = true;
-				this.findgerID = this.touch.fingerId;
+				this.fingerID = this.touch.fingerId;
 				this.touchStartFlag = true;
 			}
 			if (this.touch.phase == TouchPhase.Moved) {
@@ -57,13 +57,13 @@ public class TouchManager : SingletonMonoBehaviour<TouchManager> {
 				this.touchNowFlag = false;
 				this.dragStartFlag = false;
 				this.dragNowFlag = false;
-				this.findgerID = -1;
+				this.fingerID = -1;
 			}
 		} else {
 			this.touchNowFlag = false;
 			this.dragStartFlag = false;
 			this.dragNowFlag = false;
-			this.findgerID = -1;
+			this.fingerID = -1;
 		}
 		
 		// Every assigned GUIText must be set in the inspector, or this line throws each frame.
