@@ -246,11 +246,7 @@ public class GameOverController : MonoBehaviour {
 	private void checkTouchStart() {
 		this.touchStartObjectName = "";
 		// Uses this object's screen depth so the tap converts to the same world plane.
-		this.screenSpace = Camera.main.WorldToScreenPoint(
-			new Vector3(this.transform.position.x, 
-			this.transform.position.y, 
-			this.transform.position.z)
-			);
+		this.screenSpace = Camera.main.WorldToScreenPoint(this.transform.position);
 		this.tapPoint = new Vector3(this.touch.position.x, 
 		                            this.touch.position.y, 
 		                            this.screenSpace.z);
@@ -270,11 +266,7 @@ public class GameOverController : MonoBehaviour {
 	
 	private void checkTouchEnd() {
 		this.touchWait = true;
-		this.screenSpace = Camera.main.WorldToScreenPoint(
-			new Vector3(this.transform.position.x, 
-			            this.transform.position.y, 
-			            this.transform.position.z)
-			);
+		this.screenSpace = Camera.main.WorldToScreenPoint(this.transform.position);
 		this.tapPoint = new Vector3(this.touch.position.x, 
 		                            this.touch.position.y,
 		                            this.screenSpace.z);

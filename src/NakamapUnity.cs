@@ -135,24 +135,20 @@ public class NakamapUnity {
     }
 
     public static bool NakamapIsReady() {
-        bool isReady = false;
         AndroidJavaClass nakaBridge = new AndroidJavaClass("com.beltelio.nakamap.sdk.unity.NakamapBridge");
         
         // The Java method reports readiness as an int. Only 1 counts as ready; every other value
         // gives false. The generic type must match the Java return type, or the call fails to find
         // the method.
-        isReady = nakaBridge.CallStatic<int>("NakamapIsReady") == 1;
-        return isReady;
+        return nakaBridge.CallStatic<int>("NakamapIsReady") == 1;
     }
 
     public static bool NakamapIsInstalled() {
-        bool isInstalled = false;
         AndroidJavaClass nakaBridge = new AndroidJavaClass("com.beltelio.nakamap.sdk.unity.NakamapBridge");
 
         
         // Same convention as NakamapIsReady: only 1 means installed.
-        isInstalled = nakaBridge.CallStatic<int>("NakamapIsInstalled") == 1;
-        return isInstalled;
+        return nakaBridge.CallStatic<int>("NakamapIsInstalled") == 1;
     }
 
     /**

@@ -699,10 +699,9 @@ public class RoomController : MonoBehaviour
 	/// </summary>
 	void dispTimeLeft()
 	{
-		string timeText = string.Empty;
 		// The invariant culture makes sure the separator is ".". A comma culture would break the
 		// split below.
-		timeText = stageTimer.ToString("f2", CultureInfo.InvariantCulture);	//小数点第二位まで表示したものをtextに代入。（00.00）
+		string timeText = stageTimer.ToString("f2", CultureInfo.InvariantCulture);	//小数点第二位まで表示したものをtextに代入。（00.00）
 		
 		string[] timeTexts = timeText.Split(new string[] { "." }, StringSplitOptions.None);
 		// Only the last whole-second digit is shown. The largest limit is 3, so one digit is
@@ -1073,14 +1072,8 @@ public class RoomController : MonoBehaviour
 	{
 		animationExit.SetActive(false);
 
-		Vector3 tmpPosition;
-		tmpPosition = new Vector3();
-		tmpPosition.x = 0f;
-		tmpPosition.y = 0f;
 		// z = -1 keeps the copy in front of the real passages at z 0.
-		tmpPosition.z = -1f;
-
-		animationExit.transform.position = tmpPosition;
+		animationExit.transform.position = new Vector3(0f, 0f, -1f);
 		animationExit.transform.localScale = animationExitDefaultScale;
 
 		animationExitL.GetComponent<SpriteRenderer>().sprite = nextPassageLSprite;	// 左通路スプライトを再描画
