@@ -77,7 +77,7 @@ public class AngelController : MonoBehaviour
 		iTween.ColorTo (this.angelR, iTween.Hash ("a", 1f, "time", 0.2f));
 		iTween.ColorTo (this.angelLightL, iTween.Hash ("a", 1f, "time", 0.2f));
 		iTween.ColorTo (this.angelLightR, iTween.Hash ("a", 1f, "time", 0.2f));
-		// Fades out from 0.4 s to 0.6 s, ending as the rise and the timer end.
+		// Fades out from 0.4 s to 0.6 s, ending as the rise ends.
 		iTween.ColorTo (this.angelL, iTween.Hash ("a", 0f, "delay", 0.4f, "time", 0.2f));
 		iTween.ColorTo (this.angelR, iTween.Hash ("a", 0f, "delay", 0.4f, "time", 0.2f));
 		iTween.ColorTo (this.angelLightL, iTween.Hash ("a", 0f, "delay", 0.4f, "time", 0.2f));
